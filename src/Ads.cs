@@ -62,6 +62,7 @@ public class Ads : MonoBehaviour
     }
     public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
     {
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 5000);
         // Scene 0 holds the store; any other scene has the play UI, so the matching screen is
         // refreshed.
         if (Application.loadedLevel == 0)

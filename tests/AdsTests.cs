@@ -92,7 +92,7 @@ public class AdsTests
     {
         string output = Run(level, "ShowAdMobRewardVideo", "frame", "ShowAdMobRewardVideo");
         Assert.Contains("ShowAdMobRewardVideo returned False\n", output);
-        Assert.EndsWith("AdMob rewarded video shown\nGet 5000 Coins!\n" + screen + ": 0 coins\nShowAdMobRewardVideo returned True\n", output);
+        Assert.EndsWith("AdMob rewarded video shown\nGet 5000 Coins!\n" + screen + ": 5000 coins\nShowAdMobRewardVideo returned True\n", output);
     }
 
     [Fact]
