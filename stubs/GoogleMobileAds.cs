@@ -83,13 +83,12 @@ namespace GoogleMobileAds.Api
         protected string name;
         private bool loaded;
 
-        protected void Request(EventHandler onLoaded)
+        protected void Request()
         {
             PendingRequests.Add(() =>
             {
                 loaded = true;
-                if (onLoaded != null)
-                    onLoaded(this, EventArgs.Empty);
+                Loaded();
             });
         }
 
@@ -103,6 +102,10 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Console.WriteLine(name + " shown");
             Closed();
+        }
+
+        protected virtual void Loaded()
+        {
         }
 
         protected virtual void Closed()
@@ -124,7 +127,12 @@ namespace GoogleMobileAds.Api
         {
             name = "AdMob interstitial #" + ++requests;
             Console.WriteLine(name + " requested");
-            Request((sender, args) => OnAdLoaded?.Invoke(sender, args));
+            Request();
+        }
+
+        protected override void Loaded()
+        {
+            OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -137,7 +145,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             name = "AdMob rewarded video";
-            Request(null);
+            Request();
         }
 
         // The player closes the video once it has played.
