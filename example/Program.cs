@@ -1,7 +1,8 @@
 // The start: plays the engine's part for the scene that holds Ads. It makes the scene's objects,
 // runs each one's Start, then follows its arguments in order: level:N loads scene N, frame runs a
-// frame (the ad networks answer what is pending), any other word calls that public method of
-// Ads.ads, with the number after a colon as its argument, and prints what it returns.
+// frame (the ad networks answer what is pending), skip has the player close rewarded videos before
+// they end, any other word calls that public method of Ads.ads, with the number after a colon as
+// its argument, and prints what it returns.
 using System;
 using System.Reflection;
 using GoogleMobileAds.Api;
@@ -22,6 +23,8 @@ public static class Program
                 Application.loadedLevel = int.Parse(parts[1]);
             else if (arg == "frame")
                 PendingRequests.AnswerAll();
+            else if (arg == "skip")
+                RewardBasedVideoAd.ClosedEarly = true;
             else
             {
                 MethodInfo method = typeof(Ads).GetMethod(parts[0]);

@@ -55,12 +55,18 @@ public class Ads : MonoBehaviour
     public void loadAdMobRewardVideo()
     {
         rewardBasedVideo = RewardBasedVideoAd.Instance;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
         AdRequest request = new AdRequest.Builder().Build();
 
         rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_ID");
     }
     public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
+    {
+        AdRequest request = new AdRequest.Builder().Build();
+        rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_ID");
+    }
+    public void HandleRewardBasedVideoRewarded(object sender, System.EventArgs args)
     {
         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 5000);
         // Scene 0 holds the store; any other scene has the play UI, so the matching screen is

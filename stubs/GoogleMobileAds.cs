@@ -140,6 +140,10 @@ namespace GoogleMobileAds.Api
     {
         public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
 
+        // Set when the player closes the videos before they end.
+        public static bool ClosedEarly;
+
+        public event EventHandler OnAdRewarded;
         public event EventHandler OnAdClosed;
 
         public void LoadAd(AdRequest request, string adUnitId)
@@ -148,9 +152,11 @@ namespace GoogleMobileAds.Api
             Request();
         }
 
-        // The player closes the video once it has played.
+        // The player closes the video once it has played, and is rewarded, or before it ends.
         protected override void Closed()
         {
+            if (!ClosedEarly)
+                OnAdRewarded?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

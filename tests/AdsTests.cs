@@ -96,6 +96,14 @@ public class AdsTests
     }
 
     [Fact]
+    public void RewardedVideoSkippedPaysNothingAndLoadsAgain()
+    {
+        string output = Run("skip", "frame", "ShowAdMobRewardVideo", "frame", "ShowAdMobRewardVideo");
+        Assert.DoesNotContain("Coins", output);
+        Assert.EndsWith("AdMob rewarded video shown\nShowAdMobRewardVideo returned True\n", output);
+    }
+
+    [Fact]
     public void BannerHidesAndShowsAgain()
     {
         string output = Run("frame", "hideAdmob", "displayAdmob");
