@@ -95,6 +95,8 @@ public class Ads : MonoBehaviour
     //------------admob 
     public void loadAdMobInterstitial()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(INTERSID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
@@ -102,6 +104,8 @@ public class Ads : MonoBehaviour
     }
     public void loadAdMobInterstitial2()
     {
+        if (interstitial2 != null)
+            interstitial2.Destroy();
         interstitial2 = new InterstitialAd(INTERSID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial2.LoadAd(request);
@@ -166,6 +170,8 @@ public class Ads : MonoBehaviour
                      // Runs whether Chartboost or Unity Ads was shown, so both a Chartboost cache
                      // and a fresh AdMob slot 0 are pending for the next call.
                      Chartboost.cacheInterstitial(CBLocation.Default);
+                     if (interstitial0 != null)
+                         interstitial0.Destroy();
                      interstitial0 = new InterstitialAd(INTERSID);
                      AdRequest request = new AdRequest.Builder().Build();
                      interstitial0.LoadAd(request);
@@ -306,6 +312,8 @@ public class Ads : MonoBehaviour
                 else
                 {
                     
+                            if (interstitial0 != null)
+                                interstitial0.Destroy();
                             interstitial0 = new InterstitialAd(INTERSID);
                             AdRequest request = new AdRequest.Builder().Build();
                             interstitial0.LoadAd(request);

@@ -82,11 +82,14 @@ namespace GoogleMobileAds.Api
     {
         protected string name;
         private bool loaded;
+        private bool destroyed;
 
         protected void Request()
         {
             PendingRequests.Add(() =>
             {
+                if (destroyed)
+                    return;
                 loaded = true;
                 Loaded();
             });
@@ -102,6 +105,12 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Console.WriteLine(name + " shown");
             Closed();
+        }
+
+        // Releases the ad: a request still pending is dropped.
+        public void Destroy()
+        {
+            destroyed = true;
         }
 
         protected virtual void Loaded()
