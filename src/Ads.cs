@@ -40,8 +40,7 @@ public class Ads : MonoBehaviour
         try
         {
             
-            string adUnitId = BANNERID;
-            _bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+            _bannerView = new BannerView(BANNERID, AdSize.Banner, AdPosition.Bottom);
             AdRequest request = new AdRequest.Builder().Build();
             _bannerView.LoadAd(request);
         }
