@@ -58,12 +58,12 @@ public class Ads : MonoBehaviour
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
         AdRequest request = new AdRequest.Builder().Build();
 
-        rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_ID");
+        rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
     }
     public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
     {
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_ID");
+        rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
     }
     public void HandleRewardBasedVideoRewarded(object sender, System.EventArgs args)
     {
