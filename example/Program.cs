@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the scene that holds Ads. It makes the scene's objects,
+// Example host: plays the engine's part for the scene that holds Ads. It makes the scene's objects,
 // runs each one's Start, then follows its arguments in order: level:N loads scene N, frame runs a
 // frame (the ad networks answer what is pending), skip has the player close rewarded videos before
 // they end, any other word calls that public method of Ads.ads, with the number after a colon as
