@@ -88,7 +88,7 @@ public class AdsTests
     [Theory]
     [InlineData("level:0", "Store")]
     [InlineData("level:1", "Play screen")]
-    public void RewardedVideoRefreshesTheSceneScreenWhenClosed(string level, string screen)
+    public void RewardedVideoRefreshesTheSceneScreenWhenWatched(string level, string screen)
     {
         string output = Run(level, "ShowAdMobRewardVideo", "frame", "ShowAdMobRewardVideo");
         Assert.Contains("ShowAdMobRewardVideo returned False\n", output);
